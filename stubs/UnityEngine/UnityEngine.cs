@@ -13,7 +13,6 @@ namespace UnityEngine {
 		public string name;
 		internal bool destroyed;
 
-		// A destroyed object equals null, as the scripts expect.
 		public static bool operator ==(Object a, Object b) {
 			if ((object)b == null) {
 				return (object)a == null || a.destroyed;
@@ -129,8 +128,11 @@ namespace UnityEngine {
 				return new Vector3(p.x + localPosition.x * parent.localScale.x, p.y + localPosition.y, p.z + localPosition.z);
 			}
 			set {
-				Vector3 p = parent == null ? new Vector3(0, 0, 0) : parent.position;
-				localPosition = new Vector3((value.x - p.x) * (parent == null ? 1 : parent.localScale.x), value.y - p.y, value.z - p.z);
+				localPosition = value;
+				if (parent != null) {
+					Vector3 p = parent.position;
+					localPosition = new Vector3((value.x - p.x) * parent.localScale.x, value.y - p.y, value.z - p.z);
+				}
 			}
 		}
 	}
