@@ -92,11 +92,11 @@ public class Stats : MonoBehaviour {
 		level++;
 	}
 	public void heal(float amount) {
-		// Healing past full health leaves damage at minus the amount, granting extra life above
-		// the maximum.
-		if (damage + amount > getHealth ()) {
+		// Healing lowers damage by the amount, down to none: no extra life above the maximum.
+		if (damage < amount) {
 			damage = 0;
-		} 
-		damage -= amount;
+		} else {
+			damage -= amount;
+		}
 	}
 }

@@ -92,18 +92,18 @@ public class GameTests {
 	[Fact]
 	public void AttackingARipeCarrotHealsAndGivesExperienceAndAnUnripeOneIsLeft () {
 		Stats stats = hero.GetComponent<Stats> ();
-		stats.damage = 10;
+		stats.damage = 20;
 		Frames (1, "ability2");
 		GameObject carrot = GameObject.FindGameObjectWithTag ("Plant");
 		Frames (1);
 		Frames (1, "ability1");
 		Frames (110);
 		Assert.Equal (4, carrot.GetComponent<PlantScript> ().stage);
-		Assert.Equal (10, stats.damage);
+		Assert.Equal (20, stats.damage);
 		Frames (1, "ability1");
 		Frames (1);
 		Assert.True (carrot == null);
-		Assert.Equal (5, stats.damage);
+		Assert.Equal (15, stats.damage);
 		Assert.Equal (2, stats.level);
 		Assert.Equal (1, hero.GetComponent<HeroData> ().xp);
 	}
@@ -146,9 +146,9 @@ public class GameTests {
 		Assert.Null (Application.loadedLevelName);
 
 		Stats heroStats = hero.GetComponent<Stats> ();
-		heroStats.damage = 20;
+		heroStats.damage = 3;
 		heroStats.heal (5);
-		Assert.Equal (-5, heroStats.damage);
+		Assert.Equal (0, heroStats.damage);
 		heroStats.recieveDamageFrom (40, game);
 		Frames (1);
 		Assert.Equal ("gameover", Application.loadedLevelName);
