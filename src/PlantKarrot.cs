@@ -23,7 +23,7 @@ public class PlantKarrot : Ability {
 		Debug.Log ("plating Carrot");
 
 		// Each cast spawns a new carrot from the prefab held by the game object's GameReference.
-		var plant = Object.Instantiate(gameref.KarrotPrefab) as GameObject;
+		var plant = Object.Instantiate(gameref.KarrotPrefab);
 		// Casting to int snaps the carrot to a whole-unit column, e.g. aim at 3.7 plants at x 3,
 		// at -2.6 at x -2.
 		float x = (int) owner.GetComponentInChildren<AimCollisions>().gameObject.transform.position.x;

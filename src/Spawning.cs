@@ -33,9 +33,9 @@ public class Spawning : MonoBehaviour {
 		GameObject monster;
 		// Each prefab is chosen about half the time.
 		if(Random.Range(0f, 2f) > 1f) {
-			monster = Instantiate(monster1prefab) as GameObject;
+			monster = Instantiate(monster1prefab);
 		} else {
-			monster = Instantiate(monster2prefab) as GameObject;
+			monster = Instantiate(monster2prefab);
 		}
 
 		monster.transform.position = transform.position;
